@@ -55,7 +55,7 @@ public class Host
 			: call.MethodName == "get_Commands" ? Stub<Commands>.Make(AddNamedCommand)
 			: (object)Stub<Windows>.Make(item => Stub<Window>.Make(get => Stub<ToolBox>.Make(box => Stub<ToolBoxTabs>.Make(
 				tab => tab.MethodName == "Add" ? tabs[tabs.Add(Stub<ToolBoxTab>.Make(name => tab.Args[0]))] : tabs.GetEnumerator()))))),
-			connectMode, Stub<AddIn>.Make(call => System.Runtime.InteropServices.Marshal.GenerateProgIdForType(connect.GetType())), ref custom);
+			connectMode, Stub<AddIn>.Make(call => System.Runtime.InteropServices.Marshal.GenerateProgIdForType(typeof(Connect))), ref custom);
 	}
 
 	public vsCommandStatus QueryStatus(string name, vsCommandStatusTextWanted neededText = default)
@@ -79,7 +79,6 @@ public class Host
 		Exec(name);
 	}
 
-	[STAThread]
 	public static void Main()
 	{
 		new Host().Start();
