@@ -41,10 +41,9 @@ namespace firstAddinX_vb
 			if (connectMode == Extensibility.ext_ConnectMode.ext_cm_UISetup)
 			{
 				object[] contextGUIDS = null;
-				Command command = default(Command);
 				try
 				{
-					command = applicationObject.Commands.AddNamedCommand(addInInstance, "firstAddinX_vb", "firstAddinX_vb", "Executes the command for firstAddinX_vb", true, 59, ref contextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled);
+					Command command = applicationObject.Commands.AddNamedCommand(addInInstance, "firstAddinX_vb", "firstAddinX_vb", "Executes the command for firstAddinX_vb", true, 59, ref contextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled);
 					// Docks the command at position 1 on the Tools command bar. Any failure here
 					// or in AddNamedCommand, such as the command already existing from an earlier
 					// setup, is swallowed so that setup still completes.
