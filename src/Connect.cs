@@ -47,7 +47,7 @@ namespace firstAddinX_vb
 					// Docks the command at position 1 on the Tools command bar. Any failure here
 					// or in AddNamedCommand, such as the command already existing from an earlier
 					// setup, is swallowed so that setup still completes.
-					command.AddControl((CommandBar)(((Microsoft.Office.Core.CommandBars) applicationObject.CommandBars)["Tools"]), 1);
+					command.AddControl(((Microsoft.Office.Core.CommandBars)applicationObject.CommandBars)["Tools"], 1);
 				}
 				catch (System.Exception)
 				{
