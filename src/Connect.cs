@@ -64,7 +64,7 @@ namespace firstAddinX_vb
 				// The full command name is the ProgId plus the short name given to
 				// AddNamedCommand. If either one changes, this check and the one in QueryStatus
 				// must change with it.
-				if ((cmdName == "firstAddinX_vb.Connect.firstAddinX_vb"))
+				if (cmdName == "firstAddinX_vb.Connect.firstAddinX_vb")
 				{
 					handled = true;
 					new ToolboxTest(applicationObject).Show();
@@ -78,7 +78,7 @@ namespace firstAddinX_vb
 			// When status text is requested, statusOption is left unchanged.
 			if (neededText == EnvDTE.vsCommandStatusTextWanted.vsCommandStatusTextWantedNone)
 			{
-				if ((cmdName == "firstAddinX_vb.Connect.firstAddinX_vb"))
+				if (cmdName == "firstAddinX_vb.Connect.firstAddinX_vb")
 				{
 					statusOption = EnvDTE.vsCommandStatus.vsCommandStatusEnabled | EnvDTE.vsCommandStatus.vsCommandStatusSupported;
 				}
