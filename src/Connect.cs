@@ -68,7 +68,7 @@ namespace firstAddinX_vb
 				{
 					handled = true;
 					new ToolboxTest(applicationObject).Show();
-                    return;
+					return;
 				}
 			}
 		}
