@@ -3,7 +3,6 @@ using Extensibility;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EnvDTE;
-using Microsoft.Office.Core;
 
 namespace firstAddinX_vb
 {
